@@ -39,7 +39,8 @@ namespace Demo.Tests
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null) texts.Add((string)text.GetValue(f));
-                    (seen.Count <= answers.Length ? answers[seen.Count - 1] : Ok)(f);
+                    Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : Ok;
+                    f.BeginInvoke((Action)(() => answer(f)));
                 }
             };
             timer.Start();
@@ -69,6 +70,25 @@ namespace Demo.Tests
         public static DataTable Query(string sSQL, params object[] values)
         {
             return new ClsCN().RunProcReturn(sSQL, "t", values).Tables[0];
+        }
+
+        // 新建一条关联（物料 01.002、供方 S01.002），返回其 HItemID
+        public static long NewRelation(string sRemark, string sChecker = "")
+        {
+            return Convert.ToInt64(Scalar("insert into Gy_BaseDemoRelation (HRelationID,HRelation2ndID,HEndQty,HPrice,HBeginDate,HEndDate,HRemark,HMaker,HMakeDate,HChecker) " +
+                "values (3,3,10,7,getdate(),getdate(),@p0,'admin',getdate(),@p1); select @@IDENTITY", sRemark, sChecker));
+        }
+
+        // 选中 HItemID 为这些值的行，第一行为当前行
+        public static void Select(DataGridView grd, params long[] ids)
+        {
+            grd.ClearSelection();
+            foreach (long id in ids)
+            {
+                DataGridViewRow row = grd.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt64(r.Cells[0].Value) == id);
+                if (id == ids[0]) grd.CurrentCell = row.Cells[0];
+                row.Selected = true;
+            }
         }
 
         public static object Scalar(string sSQL, params object[] values) { return Query(sSQL, values).Rows[0][0]; }

@@ -37,7 +37,7 @@ namespace DBUtility
             }
         }
 
-        public static void WriteCsv(String sFile, DataGridView grdMain)
+        private static void WriteCsv(String sFile, DataGridView grdMain)
         {
             StringBuilder sText = new StringBuilder();
             foreach (DataGridViewColumn oCol in grdMain.Columns) { sText.Append(Field(oCol.HeaderText, oCol.Index)); }

@@ -48,6 +48,7 @@ namespace Demo
             tc.Click += tc_Click;
             Controls.Add(bc);
             Controls.Add(tc);
+            AcceptButton = bc;
             Load += Gy_BaseDemoRelation_Load;
         }
 

@@ -225,7 +225,7 @@ namespace Demo
             if (oBill.ShowBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
             {
                 BillForm = new Gy_BaseDemoRelation();
-                BillForm.BillStatus = Pub_Class.PubUtility.Enum_BillStatus.oView;     //单据状态
+                BillForm.BillStatus = Pub_Class.PubUtility.Enum_BillStatus.oModify;     //单据状态
                 foreach (Model.ClsGy_BaseDemoRelation_Model oItem in oBill.DetailColl)
                 {
                     if (oItem.HChecker.Trim() != "")
@@ -437,6 +437,7 @@ namespace Demo
                 tv.Nodes.Clear();
                 tv.ImageList = imageList1;
                 TreeNode oRoot = tv.Nodes.Add("T0", sName, 0, 1);
+                CurNode = oRoot;
 
                 LoadAllNodes(oRoot);
             }
