@@ -19,11 +19,11 @@ namespace DAL
         {
             // These keys and the report title feed the base bill class; the three extra sub keys,
             // BillType and HBillSubType are left empty here.
-            MvarItemKeySub = "Kf_BaseDemo";
+            MvarItemKeySub = "BD_BaseDemoBillSub";
             MvarItemKeySub2 = "";
             MvarItemKeySub3 = "";
             MvarItemKeySub4 = "";
-            MvarItemKey = "Kf_IBaseDemoBillMain";
+            MvarItemKey = "BD_BaseDemoBillMain";
             MvarReportTitle = "模块样例";
             BillType = "";
             HBillSubType = "";

@@ -43,10 +43,10 @@ namespace DAL
             try
             {
                 oCn.BeginTran();
-                // Updates BD_BillDemo1Main while AddBill and ShowBill use BD_BillDemoMain. HDate
-                // goes in through the default DateTime text format. HUpDateDate takes the server
-                // time from getdate().
-                oCn.RunProc("UpDate BD_BillDemo1Main set   HBillNo='" + SqlText(omodel.HBillNo) + "',HDate='" + omodel.HDate + "',HRemark='" + SqlText(omodel.HRemark) + "',HUpDater='" + SqlText(ClsPub.CurUserName) + "',HUpDateDate=getdate()," +
+                // Updates BD_BillDemoMain, the table AddBill and ShowBill use. HDate goes in
+                // through the default DateTime text format. HUpDateDate takes the server time from
+                // getdate().
+                oCn.RunProc("UpDate BD_BillDemoMain set   HBillNo='" + SqlText(omodel.HBillNo) + "',HDate='" + omodel.HDate + "',HRemark='" + SqlText(omodel.HRemark) + "',HUpDater='" + SqlText(ClsPub.CurUserName) + "',HUpDateDate=getdate()," +
                         "HEmpID =" + omodel.HEmpID.ToString() + ",HDeptID =" + omodel.HDeptID.ToString() + ",HMaterID =" + omodel.HMaterID.ToString() + ",HUnitID =" + omodel.HUnitID.ToString() + " where HInterID=" + lngBillKey.ToString());
                 // Clears the document's links inside the same transaction, so a failed update also
                 // undoes this step.
