@@ -105,14 +105,20 @@ namespace Demo.Tests
             return new ClsBD_BaseDemoBillSub { HEntryID = lEntryID, HMaterID = 2, HQty = 3, HPrice = 4, HMoney = 12, HWHID = lWHID, HSCWHID = lSCWHID, HSourceInterID = 7, HSourceBillNo = "源单" };
         }
 
+        private ClsBD_BaseDemoBill Bill(params ClsBD_BaseDemoBillSub[] lines)
+        {
+            var bill = new ClsBD_BaseDemoBill();
+            bill.omodel.HDate = DateTime.Today;
+            bill.omodel.HExplanation = P;
+            bill.DetailColl.AddRange(lines);
+            return bill;
+        }
+
         [Fact]
         public void BaseDemoBillSavesHeaderAndLines_ModifyReplacesLines_ShowReadsBoth()
         {
             string sReturn = "";
-            var bill = new ClsBD_BaseDemoBill();
-            bill.omodel.HDate = DateTime.Today;
-            bill.omodel.HExplanation = P;
-            bill.DetailColl.AddRange(new[] { Line(1, 1, 1), Line(2, 1, 1) });
+            var bill = Bill(Line(1, 1, 1), Line(2, 1, 1));
             Assert.True(bill.AddBill(ref sReturn));
             long id = bill.omodel.HInterID;
             Assert.NotEqual("", bill.omodel.HBillNo);
@@ -133,9 +139,7 @@ namespace Demo.Tests
         public void BaseBillChecksAndDeletesActOnTheBillsTablesInsideTheCallersTransaction()
         {
             string sReturn = "";
-            var bill = new ClsBD_BaseDemoBill();
-            bill.omodel.HDate = DateTime.Today;
-            bill.DetailColl.Add(Line(1, 1, 1));
+            var bill = Bill(Line(1, 1, 1));
             bill.AddBill(ref sReturn);
             long id = bill.omodel.HInterID;
             Assert.True(bill.IsExistMainID(ref sReturn, id, ClsPub.Enum_BillStatus.billsave));
@@ -156,9 +160,7 @@ namespace Demo.Tests
         public void CheckKFNamesTheLineWithoutWarehouse()
         {
             string sReturn = "";
-            var bill = new ClsBD_BaseDemoBill();
-            bill.omodel.HDate = DateTime.Today;
-            bill.DetailColl.AddRange(new[] { Line(1, 1, 1), Line(2, 0, 1) });
+            var bill = Bill(Line(1, 1, 1), Line(2, 0, 1));
             bill.AddBill(ref sReturn);
             Assert.False(bill.CheckKF(bill.omodel.HInterID, 1, ref sReturn));
             Assert.Equal("第2行没有选择仓库！", sReturn);
@@ -169,10 +171,7 @@ namespace Demo.Tests
         public void FailedStatementRollsTheWholeSaveBack()
         {
             string sReturn = "";
-            var bill = new ClsBD_BaseDemoBill();
-            bill.omodel.HDate = DateTime.Today;
-            bill.omodel.HExplanation = P;
-            bill.DetailColl.AddRange(new[] { Line(1, 1, 1), Line(1, 1, 1) });
+            var bill = Bill(Line(1, 1, 1), Line(1, 1, 1));
             Assert.ThrowsAny<Exception>(() => bill.AddBill(ref sReturn));
             Assert.Contains("Duplicate", sReturn);
             Assert.Equal(0L, Ui.Scalar("select count(*) from BD_BaseDemoBillMain where HExplanation=@p0", P));
