@@ -62,10 +62,8 @@ namespace Demo.Tests
         public static void Wait(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-            Assert(done());
+            Xunit.Assert.True(done());
         }
-
-        static void Assert(bool b) { Xunit.Assert.True(b); }
 
         public static DataTable Query(string sSQL, params object[] values)
         {
