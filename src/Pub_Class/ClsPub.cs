@@ -95,9 +95,10 @@ namespace Pub_Class
         //判断用户是否有此权限，并记录这次检查；无权限且 bShowMessage 时提示
         public static Boolean Security_Log(String sRightName, Int32 iType, Boolean bShowMessage, String sUserName)
         {
-            DataSet ds = new ClsCN().RunProcReturn("select HRightName from Xt_UserRight where HUserName=@p0 and HRightName=@p1", "Xt_UserRight", sUserName, sRightName);
+            ClsCN oCn = new ClsCN();
+            DataSet ds = oCn.RunProcReturn("select HRightName from Xt_UserRight where HUserName=@p0 and HRightName=@p1", "Xt_UserRight", sUserName, sRightName);
             Boolean bAllow = ds != null && ds.Tables[0].Rows.Count > 0;
-            new ClsCN().RunProc("insert into Xt_SecurityLog (HUserName,HRightName,HType,HAllow,HDate) values (@p0,@p1,@p2,@p3,getdate())", sUserName, sRightName, iType, bAllow);
+            oCn.RunProc("insert into Xt_SecurityLog (HUserName,HRightName,HType,HAllow,HDate) values (@p0,@p1,@p2,@p3,getdate())", sUserName, sRightName, iType, bAllow);
             if (!bAllow && bShowMessage)
             {
                 MessageBox.Show("您没有【" + sRightName + "】的权限！", "提示");
