@@ -80,6 +80,7 @@ namespace Demo.Tests
             bill.omodel.HDate = new DateTime(2026, 12, 1);
             bill.omodel.HRemark = "新增";
             bill.omodel.HMoney = 120.5;
+            bill.omodel.HUnitID = 6;
             Assert.True(bill.AddBill(ref sReturn));
             long id = bill.omodel.HInterID;
             Assert.True(id > 0);
@@ -95,6 +96,8 @@ namespace Demo.Tests
             Assert.Equal("修改", shown.omodel.HRemark);
             Assert.Equal(120.5, shown.omodel.HMoney);
             Assert.Equal("admin", shown.omodel.HUpDater);
+            Assert.Equal(6, shown.omodel.HUnitID);
+            Assert.True(shown.IsExistMainID(ref sReturn, id, ClsPub.Enum_BillStatus.billsave));
 
             Assert.False(shown.ShowBill(-1, ref sReturn));
             Assert.Equal("单据未找到！", sReturn);

@@ -138,6 +138,7 @@ namespace Demo.Tests
             var texts = Ui.Answer(() => Ui.Call(frm, "xg_Click"), Fill(0, 0, "8.5", "修改后"), Ui.Ok);
             Assert.Equal(new[] { "单据列表已经发生变化,是否刷新" }, texts);
             Assert.Equal(8.5, Ui.Scalar("select top 1 HPrice from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
+            Assert.Equal(12.3, Ui.Scalar("select top 1 HEndQty from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
             Assert.Equal(0L, Ui.Scalar("select count(*) from Gy_BaseDemoRelation where HRemark='修改前'"));
             Assert.True(Ui.Get<Timer>(frm, "timer1").Enabled);
 

@@ -18,7 +18,7 @@ namespace DAL
         public List<ClsBD_BillDemoSub> DetailColl_Source = new List<ClsBD_BillDemoSub>();
         public ClsBD_BillDemo()
         {
-            MvarItemKey = "BD_BillDemo";
+            MvarItemKey = "BD_BillDemoMain";
             MvarReportTitle = "无子表单据样例模板";
             // BillType is empty here, and AddBill passes it to CreateBillID.
             BillType = "";
@@ -135,6 +135,7 @@ namespace DAL
                 omodel.HEmpID = ClsPub.isLong(ds.Tables[0].Rows[0]["HEmpID"]);
                 omodel.HDeptID = ClsPub.isLong(ds.Tables[0].Rows[0]["HDeptID"]);
                 omodel.HMaterID = ClsPub.isLong(ds.Tables[0].Rows[0]["HMaterID"]);
+                omodel.HUnitID = ClsPub.isLong(ds.Tables[0].Rows[0]["HUnitID"]);
                 omodel.HMoney = ClsPub.isDoule(ds.Tables[0].Rows[0]["HMoney"]);
 
                 sReturn = "显示单据成功！";

@@ -154,8 +154,8 @@ namespace DAL
                     newDetail.HCheckDate = PubUtility.isDate(ds.Tables[0].Rows[K]["HCheckDate"]);
                     newDetail.HRelation2ndID = PubUtility.isLong(ds.Tables[0].Rows[K]["HRelation2ndID"].ToString());
                     newDetail.HRelationID = PubUtility.isLong(ds.Tables[0].Rows[K]["HRelationID"].ToString());
-                    newDetail.HBeginQty = PubUtility.isSingle(ds.Tables[0].Rows[K]["HBeginQty"].ToString());
-                    newDetail.HEndQty = PubUtility.isSingle(ds.Tables[0].Rows[K]["HEndQty"].ToString());
+                    newDetail.HBeginQty = PubUtility.isDoule(ds.Tables[0].Rows[K]["HBeginQty"].ToString());
+                    newDetail.HEndQty = PubUtility.isDoule(ds.Tables[0].Rows[K]["HEndQty"].ToString());
                     newDetail.HPrice = PubUtility.isDoule(ds.Tables[0].Rows[K]["HPrice"].ToString());
                     DetailColl.Add(newDetail);
                 }

@@ -44,12 +44,6 @@ namespace Pub_Class
             return Double.TryParse(isStrNull(oValue), out dValue) ? dValue : 0;
         }
 
-        public static Single isSingle(Object oValue)
-        {
-            Single dValue;
-            return Single.TryParse(isStrNull(oValue), out dValue) ? dValue : 0;
-        }
-
         public static Int64 isLong(Object oValue)
         {
             Int64 lValue;
