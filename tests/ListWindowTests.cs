@@ -139,6 +139,7 @@ namespace Demo.Tests
             Assert.Equal(new[] { "单据列表已经发生变化,是否刷新" }, texts);
             Assert.Equal(8.5, Ui.Scalar("select top 1 HPrice from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
             Assert.Equal(12.3, Ui.Scalar("select top 1 HEndQty from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
+            Assert.Equal(true, Ui.Scalar("select top 1 HUsed from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
             Assert.Equal(0L, Ui.Scalar("select count(*) from Gy_BaseDemoRelation where HRemark='修改前'"));
             Assert.True(Ui.Get<Timer>(frm, "timer1").Enabled);
 
@@ -204,15 +205,15 @@ namespace Demo.Tests
         [Fact]
         public void UserWithoutRightIsRefusedAndTheRefusalIsRecorded()
         {
-            long id = Ui.NewRelation("无权限");
+            long id = Ui.NewRelation("无权限", "admin");
             Ui.Call(frm, "xs_Click");
             Ui.Select(grd, id);
             ClsPub.CurUserName = "guest";
             object before = Ui.Scalar("select count(*) from Xt_SecurityLog where HUserName='guest' and HAllow=0");
-            var texts = Ui.Answer(() => { frm.Delete(); Ui.Call(frm, "sh_Click"); Ui.Call(frm, "pg_Click"); });
-            Assert.Equal(new[] { "Gy_BaseDemoRelation_Delete", "Gy_BaseDemoRelation_Check", "Gy_BaseDemoRelation_Edit" }.Select(r => "您没有【" + r + "】的权限！"), texts);
-            Assert.Equal(1L, Ui.Scalar("select count(*) from Gy_BaseDemoRelation where HItemID=@p0 and HChecker='' and HPrice=7", id));
-            Assert.Equal((long)before + 3, Ui.Scalar("select count(*) from Xt_SecurityLog where HUserName='guest' and HAllow=0"));
+            var texts = Ui.Answer(() => { frm.Delete(); Ui.Call(frm, "sh_Click"); Ui.Call(frm, "fsh_Click"); Ui.Call(frm, "pg_Click"); });
+            Assert.Equal(new[] { "Gy_BaseDemoRelation_Delete", "Gy_BaseDemoRelation_Check", "Gy_BaseDemoRelation_Check", "Gy_BaseDemoRelation_Edit" }.Select(r => "您没有【" + r + "】的权限！"), texts);
+            Assert.Equal(1L, Ui.Scalar("select count(*) from Gy_BaseDemoRelation where HItemID=@p0 and HChecker='admin' and HPrice=7", id));
+            Assert.Equal((long)before + 4, Ui.Scalar("select count(*) from Xt_SecurityLog where HUserName='guest' and HAllow=0"));
         }
 
         [Fact]

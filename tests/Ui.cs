@@ -73,8 +73,8 @@ namespace Demo.Tests
         // 新建一条关联（物料 01.002、供方 S01.002），返回其 HItemID
         public static long NewRelation(string sRemark, string sChecker = "")
         {
-            return Convert.ToInt64(Scalar("insert into Gy_BaseDemoRelation (HRelationID,HRelation2ndID,HEndQty,HPrice,HBeginDate,HEndDate,HRemark,HMaker,HMakeDate,HChecker) " +
-                "values (3,3,12.3,7,getdate(),getdate(),@p0,'admin',getdate(),@p1); select @@IDENTITY", sRemark, sChecker));
+            return Convert.ToInt64(Scalar("insert into Gy_BaseDemoRelation (HRelationID,HRelation2ndID,HEndQty,HPrice,HBeginDate,HEndDate,HRemark,HMaker,HMakeDate,HChecker,HUsed) " +
+                "values (3,3,12.3,7,getdate(),getdate(),@p0,'admin',getdate(),@p1,1); select @@IDENTITY", sRemark, sChecker));
         }
 
         // 选中 HItemID 为这些值的行，第一行为当前行

@@ -142,7 +142,7 @@ namespace DAL
                 for (int K = 0; K < ds.Tables[0].Rows.Count; K++)
                 {
                     Model.ClsGy_BaseDemoRelation_Model newDetail = new Model.ClsGy_BaseDemoRelation_Model();
-                    // HItemID and HUsed are not copied, so loaded models keep 0 and false.
+                    // HItemID is not copied, so loaded models keep 0.
                     newDetail.HInterID = PubUtility.isLong(ds.Tables[0].Rows[K]["HInterID"].ToString());
                     newDetail.HEntryID = PubUtility.isLong(ds.Tables[0].Rows[K]["HEntryID"].ToString());
                     newDetail.HMaker = ds.Tables[0].Rows[K]["HMaker"].ToString();
@@ -157,6 +157,7 @@ namespace DAL
                     newDetail.HBeginQty = PubUtility.isDoule(ds.Tables[0].Rows[K]["HBeginQty"].ToString());
                     newDetail.HEndQty = PubUtility.isDoule(ds.Tables[0].Rows[K]["HEndQty"].ToString());
                     newDetail.HPrice = PubUtility.isDoule(ds.Tables[0].Rows[K]["HPrice"].ToString());
+                    newDetail.HUsed = PubUtility.isBool(ds.Tables[0].Rows[K]["HUsed"]);
                     DetailColl.Add(newDetail);
                 }
                 sReturn = "显示单据成功！";

@@ -491,6 +491,8 @@ namespace Demo
 
         private void fsh_Click(object sender, EventArgs e)
         {
+            if (!Pub_Class.PubUtility.Security_Log(ModRightNameCheck, 1, true, Pub_Class.PubUtility.CurUserName))
+            { return; }
             Int64 lItemID = 0;
             if (grdMain.SelectedRows.Count == 0)
             {
