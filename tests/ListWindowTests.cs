@@ -135,7 +135,10 @@ namespace Demo.Tests
             long id = Ui.NewRelation("修改前");
             Ui.Call(frm, "xs_Click");
             Ui.Select(grd, id);
-            var texts = Ui.Answer(() => Ui.Call(frm, "xg_Click"), Fill(0, 0, "8.5", "修改后"), Ui.Ok);
+            var texts = Ui.Answer(() => Ui.Call(frm, "xg_Click"), f => { Fill(0, 0, "8.5", new string('长', 256))(f); f.Close(); });
+            Assert.StartsWith("保存失败！", texts.Single());
+            Assert.Equal(1L, Ui.Scalar("select count(*) from Gy_BaseDemoRelation where HItemID=@p0", id));
+            texts = Ui.Answer(() => Ui.Call(frm, "xg_Click"), Fill(0, 0, "8.5", "修改后"), Ui.Ok);
             Assert.Equal(new[] { "单据列表已经发生变化,是否刷新" }, texts);
             Assert.Equal(8.5, Ui.Scalar("select top 1 HPrice from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
             Assert.Equal(12.3, Ui.Scalar("select top 1 HEndQty from Gy_BaseDemoRelation where HRemark='修改后' order by HItemID desc"));
