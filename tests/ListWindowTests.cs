@@ -112,7 +112,7 @@ namespace Demo.Tests
         [Fact]
         public void AddNewSavesRelationWithMakerAndRefusesMissingMaterialOrSupplier()
         {
-            string sRemark = "新增" + Guid.NewGuid().ToString("N");
+            string sRemark = @"新增C:\new" + Guid.NewGuid().ToString("N");
             Ui.Answer(() => Ui.Call(frm, "xz_Click"), Fill(5, 5, "3.25", sRemark));
             DataTable t = Ui.Query("select * from Gy_BaseDemoRelation where HRemark=@p0", sRemark);
             Assert.Equal(1, t.Rows.Count);
