@@ -110,7 +110,7 @@ namespace DAL
                 oCn.BeginTran();
                 // The old rows are removed first, inside the same transaction, so DetailColl
                 // replaces the stored set rather than merging with it.
-                oCn.RunProc("Delete from " + MvarItemKey + " where HItemID=@p0", sItemID);
+                base.DeleteByID(sItemID, oCn);
                 foreach (Model.ClsGy_BaseDemoRelation_Model newDetail in DetailColl)
                 {
                     oCn.RunProc("Insert into Gy_BaseDemoRelation  (HInterID,HEntryID,HRelation2ndID,HRelationID,HBeginQty,HEndQty,HPrice,HBeginDate,HEndDate,HUsed," +

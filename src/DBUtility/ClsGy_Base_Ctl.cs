@@ -32,7 +32,7 @@ namespace DBUtility
         {
             try
             {
-                new ClsCN().RunProc("Delete from " + MvarItemKey + " where HItemID=@p0", sItemID);
+                DeleteByID(sItemID, new ClsCN());
                 return true;
             }
             catch (Exception e)
@@ -40,6 +40,12 @@ namespace DBUtility
                 ClsPub.sExeReturnInfo = e.Message;
                 return false;
             }
+        }
+
+        //在调用者的连接（及其事务）上删除一个项目，失败时抛出异常
+        protected void DeleteByID(Int64 sItemID, ClsCN oCn)
+        {
+            oCn.RunProc("Delete from " + MvarItemKey + " where HItemID=@p0", sItemID);
         }
     }
 }
