@@ -15,9 +15,9 @@ namespace DAL
     public class ClsGy_BaseDemoRelation_Ctl : ClsGy_Base_Ctl
     {
         /// <summary>
-        /// BeginTran, Commit and RollBack in every method go through this one per-instance wrapper.
+        /// BeginTran, Commit and RollBack in every method go through this one per-instance connection.
         /// </summary>
-        private DbConnectionWrapper oCn = new DbConnectionWrapper();
+        private ClsCN oCn = new ClsCN();
         /// <summary>
         /// AddNew and ModifyByID write every entry here, and ShowBill refills it. When it is empty,
         /// AddNew commits nothing and ModifyByID only deletes.
@@ -63,8 +63,8 @@ namespace DAL
             {
                 // Approval stamps all rows sharing the HItemID with the same checker and date, and
                 // also sets HUsed to 0.
-                oCn.RunProc(" Update Gy_BaseDemoRelation set HUsed=0,HChecker='" + SqlText(PubUtility.CurUserName) +
-                "',HCheckDate='" + PubUtility.GetServerDate(-1) + "' Where HItemID=" + lngBillKey.ToString() + "");
+                oCn.RunProc(" Update Gy_BaseDemoRelation set HUsed=0,HChecker='" + SqlText(ClsPub.CurUserName) +
+                "',HCheckDate='" + ClsPub.GetServerDate(-1) + "' Where HItemID=" + lngBillKey.ToString() + "");
                 sReturn = "";
                 return true;
             }
@@ -143,21 +143,21 @@ namespace DAL
                 {
                     Model.ClsGy_BaseDemoRelation_Model newDetail = new Model.ClsGy_BaseDemoRelation_Model();
                     // HItemID is not copied, so loaded models keep 0.
-                    newDetail.HInterID = PubUtility.isLong(ds.Tables[0].Rows[K]["HInterID"].ToString());
-                    newDetail.HEntryID = PubUtility.isLong(ds.Tables[0].Rows[K]["HEntryID"].ToString());
+                    newDetail.HInterID = ClsPub.isLong(ds.Tables[0].Rows[K]["HInterID"].ToString());
+                    newDetail.HEntryID = ClsPub.isLong(ds.Tables[0].Rows[K]["HEntryID"].ToString());
                     newDetail.HMaker = ds.Tables[0].Rows[K]["HMaker"].ToString();
-                    newDetail.HMakeDate = PubUtility.isDate(ds.Tables[0].Rows[K]["HMakeDate"]);
+                    newDetail.HMakeDate = ClsPub.isDate(ds.Tables[0].Rows[K]["HMakeDate"]);
                     newDetail.HRemark = ds.Tables[0].Rows[K]["HRemark"].ToString().Trim();
-                    newDetail.HBeginDate = PubUtility.isDate(ds.Tables[0].Rows[K]["HBeginDate"]);
-                    newDetail.HEndDate = PubUtility.isDate(ds.Tables[0].Rows[K]["HEndDate"]);
+                    newDetail.HBeginDate = ClsPub.isDate(ds.Tables[0].Rows[K]["HBeginDate"]);
+                    newDetail.HEndDate = ClsPub.isDate(ds.Tables[0].Rows[K]["HEndDate"]);
                     newDetail.HChecker = ds.Tables[0].Rows[K]["HChecker"].ToString().Trim();
-                    newDetail.HCheckDate = PubUtility.isDate(ds.Tables[0].Rows[K]["HCheckDate"]);
-                    newDetail.HRelation2ndID = PubUtility.isLong(ds.Tables[0].Rows[K]["HRelation2ndID"].ToString());
-                    newDetail.HRelationID = PubUtility.isLong(ds.Tables[0].Rows[K]["HRelationID"].ToString());
-                    newDetail.HBeginQty = PubUtility.isDoule(ds.Tables[0].Rows[K]["HBeginQty"].ToString());
-                    newDetail.HEndQty = PubUtility.isDoule(ds.Tables[0].Rows[K]["HEndQty"].ToString());
-                    newDetail.HPrice = PubUtility.isDoule(ds.Tables[0].Rows[K]["HPrice"].ToString());
-                    newDetail.HUsed = PubUtility.isBool(ds.Tables[0].Rows[K]["HUsed"]);
+                    newDetail.HCheckDate = ClsPub.isDate(ds.Tables[0].Rows[K]["HCheckDate"]);
+                    newDetail.HRelation2ndID = ClsPub.isLong(ds.Tables[0].Rows[K]["HRelation2ndID"].ToString());
+                    newDetail.HRelationID = ClsPub.isLong(ds.Tables[0].Rows[K]["HRelationID"].ToString());
+                    newDetail.HBeginQty = ClsPub.isDoule(ds.Tables[0].Rows[K]["HBeginQty"].ToString());
+                    newDetail.HEndQty = ClsPub.isDoule(ds.Tables[0].Rows[K]["HEndQty"].ToString());
+                    newDetail.HPrice = ClsPub.isDoule(ds.Tables[0].Rows[K]["HPrice"].ToString());
+                    newDetail.HUsed = ClsPub.isBool(ds.Tables[0].Rows[K]["HUsed"]);
                     DetailColl.Add(newDetail);
                 }
                 sReturn = "显示单据成功！";

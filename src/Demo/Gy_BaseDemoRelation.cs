@@ -11,7 +11,7 @@ namespace Demo
     /// </summary>
     public class Gy_BaseDemoRelation : Form
     {
-        public PubUtility.Enum_BillStatus BillStatus = PubUtility.Enum_BillStatus.oAddNew;    //单据状态
+        public ClsPub.Enum_BillStatus BillStatus = ClsPub.Enum_BillStatus.oAddNew;    //单据状态
         public Model.ClsGy_BaseDemoRelation_Model BillOld = new Model.ClsGy_BaseDemoRelation_Model();    //HItemID 为所修改的项目
         public DAL.ClsGy_BaseDemoRelation_Ctl BillNew = new DAL.ClsGy_BaseDemoRelation_Ctl();
         public Boolean BillChange = false;      //已保存
@@ -76,7 +76,7 @@ namespace Demo
         {
             LoadList(cmbHMaterID, "Gy_Material");
             LoadList(cmbHSupID, "Gy_Supplier");
-            if (BillStatus == PubUtility.Enum_BillStatus.oAddNew) { return; }
+            if (BillStatus == ClsPub.Enum_BillStatus.oAddNew) { return; }
             Model.ClsGy_BaseDemoRelation_Model oItem = BillNew.DetailColl[0];
             cmbHMaterID.SelectedValue = oItem.HRelationID;
             cmbHSupID.SelectedValue = oItem.HRelation2ndID;
@@ -86,7 +86,7 @@ namespace Demo
             dtpHBeginDate.Value = oItem.HBeginDate;
             dtpHEndDate.Value = oItem.HEndDate;
             txtHRemark.Text = oItem.HRemark;
-            if (BillStatus == PubUtility.Enum_BillStatus.oView)
+            if (BillStatus == ClsPub.Enum_BillStatus.oView)
             {
                 foreach (Control oControl in Controls) { oControl.Enabled = oControl == tc; }
             }
@@ -106,11 +106,11 @@ namespace Demo
                 return;
             }
             Model.ClsGy_BaseDemoRelation_Model oItem;
-            if (BillStatus == PubUtility.Enum_BillStatus.oAddNew)
+            if (BillStatus == ClsPub.Enum_BillStatus.oAddNew)
             {
                 oItem = new Model.ClsGy_BaseDemoRelation_Model();
-                oItem.HMaker = PubUtility.CurUserName;
-                oItem.HMakeDate = PubUtility.GetServerDate(-1);
+                oItem.HMaker = ClsPub.CurUserName;
+                oItem.HMakeDate = ClsPub.GetServerDate(-1);
                 BillNew.DetailColl.Clear();
                 BillNew.DetailColl.Add(oItem);
             }
@@ -118,17 +118,17 @@ namespace Demo
             {
                 oItem = BillNew.DetailColl[0];
             }
-            oItem.HRelationID = PubUtility.isLong(cmbHMaterID.SelectedValue);
-            oItem.HRelation2ndID = PubUtility.isLong(cmbHSupID.SelectedValue);
-            oItem.HBeginQty = PubUtility.isDoule(txtHBeginQty.Text);
-            oItem.HEndQty = PubUtility.isDoule(txtHEndQty.Text);
-            oItem.HPrice = PubUtility.isDoule(txtHPrice.Text);
+            oItem.HRelationID = ClsPub.isLong(cmbHMaterID.SelectedValue);
+            oItem.HRelation2ndID = ClsPub.isLong(cmbHSupID.SelectedValue);
+            oItem.HBeginQty = ClsPub.isDoule(txtHBeginQty.Text);
+            oItem.HEndQty = ClsPub.isDoule(txtHEndQty.Text);
+            oItem.HPrice = ClsPub.isDoule(txtHPrice.Text);
             oItem.HBeginDate = dtpHBeginDate.Value;
             oItem.HEndDate = dtpHEndDate.Value;
             oItem.HRemark = txtHRemark.Text;
             try
             {
-                if (BillStatus == PubUtility.Enum_BillStatus.oAddNew)
+                if (BillStatus == ClsPub.Enum_BillStatus.oAddNew)
                     BillNew.AddNew();
                 else
                     BillNew.ModifyByID(BillOld.HItemID);

@@ -15,9 +15,9 @@ namespace Demo
 
         public String ModName = "关联基础资料";												// 此模块的中文名称			
 
-        public Pub_Class.PubUtility.Enum_InputMode InputMode;      //编辑模式
+        public Pub_Class.ClsPub.Enum_InputMode InputMode;      //编辑模式
 
-        private SQLHelper.DbConnectionWrapper oCn = new SQLHelper.DbConnectionWrapper();
+        private SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
         private DAL.ClsGy_BaseDemoRelation_Ctl oBaseDemoRelation = new DAL.ClsGy_BaseDemoRelation_Ctl();
         private Pub_Class.ClsGridListSum oSumGrid = new Pub_Class.ClsGridListSum();
         
@@ -80,7 +80,7 @@ namespace Demo
             oSumGrid.ogrdMain = grdMain;        // 明细表格
             initGrid();
 
-            InputMode = Pub_Class.PubUtility.Enum_InputMode.View;
+            InputMode = Pub_Class.ClsPub.Enum_InputMode.View;
         }
 
         /// <summary>
@@ -138,15 +138,15 @@ namespace Demo
         public void Delete()
         {   
             // 权限
-            if (!Pub_Class.PubUtility.Security_Log(ModRightNameDelete, 1, true, Pub_Class.PubUtility.CurUserName))
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
             { return; }
             
             if (AllowRow())
             {
                 if (MessageBox.Show("确定要删除当前项目？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    Int64 lItemID = Pub_Class.PubUtility.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HItemIDCol].Value);
-                    if (oBaseDemoRelation.ShowBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+                    Int64 lItemID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[HItemIDCol].Value);
+                    if (oBaseDemoRelation.ShowBill(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
                         foreach (Model.ClsGy_BaseDemoRelation_Model oItem in oBaseDemoRelation.DetailColl)
                         {
@@ -215,22 +215,22 @@ namespace Demo
         {
             Int64 lItemID = 0;
             if (grdMain.CurrentRow == null) return;
-            lItemID = Pub_Class.PubUtility.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
+            lItemID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lItemID == 0) return;
 
             DAL.ClsGy_BaseDemoRelation_Ctl oBill = new DAL.ClsGy_BaseDemoRelation_Ctl();
             Model.ClsGy_BaseDemoRelation_Model oBillOld = new Model.ClsGy_BaseDemoRelation_Model(); 
 
             //显示单据
-            if (oBill.ShowBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+            if (oBill.ShowBill(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillForm = new Gy_BaseDemoRelation();
-                BillForm.BillStatus = Pub_Class.PubUtility.Enum_BillStatus.oModify;     //单据状态
+                BillForm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.oModify;     //单据状态
                 foreach (Model.ClsGy_BaseDemoRelation_Model oItem in oBill.DetailColl)
                 {
                     if (oItem.HChecker.Trim() != "")
                     {
-                        BillForm.BillStatus = Pub_Class.PubUtility.Enum_BillStatus.oView;     //已审核单据
+                        BillForm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.oView;     //已审核单据
                     }
                 }
                 oBillOld.HItemID = lItemID;
@@ -313,7 +313,7 @@ namespace Demo
         /// </summary>
         private void Display()
         {
-            SQLHelper.DbConnectionWrapper ocn = new SQLHelper.DbConnectionWrapper();
+            SQLHelper.ClsCN ocn = new SQLHelper.ClsCN();
             DataSet dsBill = new DataSet();
             String sqlstr = "";
             String sqlstr2 = "";
@@ -355,7 +355,7 @@ namespace Demo
             dsBill = ocn.RunProcReturn(sqlstr, ViewName);
             if (dsBill == null)
             {
-                MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + Pub_Class.PubUtility.sExeReturnInfo);
+                MessageBox.Show("没有返回任何结果,请在过滤框中点击【恢复】按钮,尝试再次查询！" + Pub_Class.ClsPub.sExeReturnInfo);
             }
             else
             {
@@ -369,7 +369,7 @@ namespace Demo
 
                 oSumGrid.BuildTotalCols(sCols);
 
-                int frozenCol = Pub_Class.PubUtility.isInt(frmCondition.txtFrozenCol.Text);
+                int frozenCol = Pub_Class.ClsPub.isInt(frmCondition.txtFrozenCol.Text);
                 String sCondition = frmCondition.cmbHComplete.Text;
                 DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, sCondition, frozenCol);
 
@@ -406,7 +406,7 @@ namespace Demo
                 try
                 {
                     sNode.Nodes.Clear();
-                    DataSet ods = oCn.RunProcReturn("select hitemid,hnumber,hname from " + tableName + "  where HStopflag=0 and HParentID=" + Pub_Class.PubUtility.isLong(sNode.Name.Trim().Substring(1, sNode.Name.Trim().Length - 1)).ToString() + " order by HNumber ", tableName);
+                    DataSet ods = oCn.RunProcReturn("select hitemid,hnumber,hname from " + tableName + "  where HStopflag=0 and HParentID=" + Pub_Class.ClsPub.isLong(sNode.Name.Trim().Substring(1, sNode.Name.Trim().Length - 1)).ToString() + " order by HNumber ", tableName);
                     for (int i = 0; i < ods.Tables[0].Rows.Count; i++)
                     {
                         TreeNode oChild = sNode.Nodes.Add("T" + ods.Tables[0].Rows[i]["HItemID"].ToString(), ods.Tables[0].Rows[i]["HNumber"].ToString() + spChar + ods.Tables[0].Rows[i]["HName"].ToString(), 0, 1);
@@ -449,7 +449,7 @@ namespace Demo
 
         private void sh_Click(object sender, EventArgs e)
         {
-            if (!Pub_Class.PubUtility.Security_Log(ModRightNameCheck, 1, true, Pub_Class.PubUtility.CurUserName))
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
             { return; }
             Int64 lItemID = 0;
             if (grdMain.SelectedRows.Count == 0)
@@ -461,27 +461,27 @@ namespace Demo
 
                 for (int i = 0; i <= (grdMain.SelectedRows.Count - 1); i++)
                 {
-                    lItemID = Pub_Class.PubUtility.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("hmainid")].Value);
+                    lItemID = Pub_Class.ClsPub.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("hmainid")].Value);
                     if (lItemID == 0) return;
 
                     DAL.ClsGy_BaseDemoRelation_Ctl oBill = new DAL.ClsGy_BaseDemoRelation_Ctl();
-                    if (oBill.ShowBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+                    if (oBill.ShowBill(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
 
                     }
                     else
                     {
-                        MessageBox.Show("项目不存在!原因:" + Pub_Class.PubUtility.sExeReturnInfo, "提示");
+                        MessageBox.Show("项目不存在!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
 
-                    if (oBill.CheckBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+                    if (oBill.CheckBill(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
 
                     }
                     else
                     {
-                        MessageBox.Show("审核失败!原因:" + Pub_Class.PubUtility.sExeReturnInfo, "提示");
+                        MessageBox.Show("审核失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
                 }
@@ -491,7 +491,7 @@ namespace Demo
 
         private void fsh_Click(object sender, EventArgs e)
         {
-            if (!Pub_Class.PubUtility.Security_Log(ModRightNameCheck, 1, true, Pub_Class.PubUtility.CurUserName))
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
             { return; }
             Int64 lItemID = 0;
             if (grdMain.SelectedRows.Count == 0)
@@ -503,27 +503,27 @@ namespace Demo
 
                 for (int i = 0; i <= (grdMain.SelectedRows.Count - 1); i++)
                 {
-                    lItemID = Pub_Class.PubUtility.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("hmainid")].Value);
+                    lItemID = Pub_Class.ClsPub.isLong(grdMain.SelectedRows[i].Cells[Fun_GetCol("hmainid")].Value);
                     if (lItemID == 0) return;
 
                     DAL.ClsGy_BaseDemoRelation_Ctl oBill = new DAL.ClsGy_BaseDemoRelation_Ctl();
-                    if (oBill.ShowBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+                    if (oBill.ShowBill(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
 
                     }
                     else
                     {
-                        MessageBox.Show("项目不存在!原因:" + Pub_Class.PubUtility.sExeReturnInfo, "提示");
+                        MessageBox.Show("项目不存在!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
 
-                    if (oBill.AbandonCheck(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+                    if (oBill.AbandonCheck(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
 
                     }
                     else
                     {
-                        MessageBox.Show("审核失败!原因:" + Pub_Class.PubUtility.sExeReturnInfo, "提示");
+                        MessageBox.Show("审核失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
                 }
@@ -533,7 +533,7 @@ namespace Demo
 
         private void pg_Click(object sender, EventArgs e)
         {
-            if (!Pub_Class.PubUtility.Security_Log(ModRightNameEdit, 1, true, Pub_Class.PubUtility.CurUserName))
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
             { return; }
 
             double dPrice = 0;
@@ -551,17 +551,17 @@ namespace Demo
                     return;
 
                 
-                dPrice = Pub_Class.PubUtility.isDoule(frmDlg.textBox1.Text);
+                dPrice = Pub_Class.ClsPub.isDoule(frmDlg.textBox1.Text);
 
 
                 DAL.ClsGy_BaseDemoRelation_Ctl oBill = new DAL.ClsGy_BaseDemoRelation_Ctl();
                 for (int i = 0; i <= (grdMain.SelectedRows.Count - 1); i++)
                 {
                     
-                    lItemID = Pub_Class.PubUtility.isLong(grdMain.SelectedRows[i].Cells[HItemIDCol].Value);
+                    lItemID = Pub_Class.ClsPub.isLong(grdMain.SelectedRows[i].Cells[HItemIDCol].Value);
                     if (lItemID == 0) continue;
 
-                    if (oBill.ShowBill(lItemID, ref Pub_Class.PubUtility.sExeReturnInfo))
+                    if (oBill.ShowBill(lItemID, ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
                         foreach (Model.ClsGy_BaseDemoRelation_Model oItem in oBill.DetailColl)
                         {
@@ -574,17 +574,17 @@ namespace Demo
                     }
                     else
                     {
-                        MessageBox.Show("项目不存在!原因:" + Pub_Class.PubUtility.sExeReturnInfo, "提示");
+                        MessageBox.Show("项目不存在!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
 
-                    if (oBill.BatchModifyBill(lItemID, dPrice  , ref Pub_Class.PubUtility.sExeReturnInfo))
+                    if (oBill.BatchModifyBill(lItemID, dPrice  , ref Pub_Class.ClsPub.sExeReturnInfo))
                     {
 
                     }
                     else
                     {
-                        MessageBox.Show("批改失败!原因:" + Pub_Class.PubUtility.sExeReturnInfo, "提示");
+                        MessageBox.Show("批改失败!原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                         return;
                     }
                     
