@@ -295,10 +295,9 @@ namespace DAL
         {
             try
             {
-                DataSet rs = new DataSet();
                 // Column 0 of the first row holds the result flag and column 1 holds the message
                 // shown to the user.
-                rs = oCn.RunProcReturn("exec  h_p_Kf_ICStockBill_CheckKF  " + lngBillKey.ToString() + "," + iType.ToString(), "gy_czygl");
+                DataSet rs = oCn.RunProcReturn("exec  h_p_Kf_ICStockBill_CheckKF  " + lngBillKey.ToString() + "," + iType.ToString(), "gy_czygl");
                 // When no row comes back, the method returns false and leaves sReturn unchanged.
                 if (rs == null || rs.Tables[0].Rows.Count == 0)
                 {

@@ -134,9 +134,8 @@ namespace DAL
         {
             try
             {
-                DataSet ds = new DataSet();
                 // Every row with this HItemID is loaded, one model per row.
-                ds = oCn.RunProcReturn("Select * from Gy_BaseDemoRelation Where HitemID=" + lngBillKey.ToString() + "", "Gy_BaseDemoRelation");
+                DataSet ds = oCn.RunProcReturn("Select * from Gy_BaseDemoRelation Where HitemID=" + lngBillKey.ToString() + "", "Gy_BaseDemoRelation");
                 // Clearing first stops repeated loads from piling up rows.
                 DetailColl.Clear();
                 for (int K = 0; K < ds.Tables[0].Rows.Count; K++)

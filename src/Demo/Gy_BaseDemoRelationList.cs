@@ -22,13 +22,12 @@ namespace Demo
         private Pub_Class.ClsGridListSum oSumGrid = new Pub_Class.ClsGridListSum();
         
         private int HItemIDCol = 0;
-        private int HNumberCol = 0;
 
         public Int64 HItemID = 0;
         public Gy_BaseDemoRelation BillForm;
 
         private TreeNode CurNode = new TreeNode();
-        private Char spChar = Convert.ToChar("~");
+        private Char spChar = '~';
 
         public Gy_BaseDemoRelationList()
         {
@@ -314,11 +313,9 @@ namespace Demo
         private void Display()
         {
             SQLHelper.ClsCN ocn = new SQLHelper.ClsCN();
-            DataSet dsBill = new DataSet();
+            DataSet dsBill;
             String sqlstr = "";
-            String sqlstr2 = "";
             String nodestr = "";
-            Char ch;
             String[] nodestr2;
             if (CurNode.Name.Trim().Length == 0)
             {
@@ -326,9 +323,8 @@ namespace Demo
             }
             else
             {
-                ch = Convert.ToChar(spChar);
-                nodestr2 = CurNode.Text.Split(ch);
-                nodestr = nodestr2[0].ToString();
+                nodestr2 = CurNode.Text.Split(spChar);
+                nodestr = nodestr2[0];
             }
             if (frmCondition.SqlStr.Trim().Length == 0)
             {
@@ -350,7 +346,7 @@ namespace Demo
             }
             else
             {
-                sqlstr = frmCondition.SqlStr + sqlstr2 + " order by " + ModName + "代码";
+                sqlstr = frmCondition.SqlStr + " order by " + ModName + "代码";
             }
             dsBill = ocn.RunProcReturn(sqlstr, ViewName);
             if (dsBill == null)
@@ -362,10 +358,8 @@ namespace Demo
                 DBUtility.Xt_BaseBillFun.CancelFrozenCol(grdMain);
                 grdMain.DataSource = dsBill.Tables[0].DefaultView;
 
-                string sPos;
-                sPos = "";
-                sPos = DBUtility.Gy_BaseFun.GetTotalCols(dsBill);
-                String[] sCols = sPos.Split(Convert.ToChar(","));
+                string sPos = DBUtility.Gy_BaseFun.GetTotalCols(dsBill);
+                String[] sCols = sPos.Split(',');
 
                 oSumGrid.BuildTotalCols(sCols);
 
